@@ -145,9 +145,9 @@ namespace KeyEvent
 			// 
 			// EdtLogSeparator
 			// 
-			this.EdtLogSeparator.Location = new System.Drawing.Point(170, 42);
+			this.EdtLogSeparator.Location = new System.Drawing.Point(230, 42);
 			this.EdtLogSeparator.Name = "EdtLogSeparator";
-			this.EdtLogSeparator.Size = new System.Drawing.Size(178, 21);
+			this.EdtLogSeparator.Size = new System.Drawing.Size(158, 21);
 			this.EdtLogSeparator.TabIndex = 2;
 			// 
 			// LblCharset
@@ -160,9 +160,9 @@ namespace KeyEvent
 			// 
 			// CmbCharset
 			// 
-			this.CmbCharset.Location = new System.Drawing.Point(170, 72);
+			this.CmbCharset.Location = new System.Drawing.Point(230, 72);
 			this.CmbCharset.Name = "CmbCharset";
-			this.CmbCharset.Size = new System.Drawing.Size(178, 21);
+			this.CmbCharset.Size = new System.Drawing.Size(158, 21);
 			this.CmbCharset.TabIndex = 4;
 			// 
 			// GrpFont
@@ -175,7 +175,7 @@ namespace KeyEvent
 			this.GrpFont.Controls.Add(this.NumFontSize);
 			this.GrpFont.Location = new System.Drawing.Point(12, 105);
 			this.GrpFont.Name = "GrpFont";
-			this.GrpFont.Size = new System.Drawing.Size(336, 130);
+			this.GrpFont.Size = new System.Drawing.Size(376, 130);
 			this.GrpFont.TabIndex = 5;
 			this.GrpFont.TabStop = false;
 			this.GrpFont.Text = "Font";
@@ -209,7 +209,7 @@ namespace KeyEvent
 			// 
 			// CmbFontName
 			// 
-			this.CmbFontName.Location = new System.Drawing.Point(120, 72);
+			this.CmbFontName.Location = new System.Drawing.Point(160, 72);
 			this.CmbFontName.Name = "CmbFontName";
 			this.CmbFontName.Size = new System.Drawing.Size(204, 21);
 			this.CmbFontName.TabIndex = 3;
@@ -217,7 +217,7 @@ namespace KeyEvent
 			// LblFontSize
 			// 
 			this.LblFontSize.AutoSize = true;
-			this.LblFontSize.Location = new System.Drawing.Point(120, 103);
+			this.LblFontSize.Location = new System.Drawing.Point(160, 103);
 			this.LblFontSize.Name = "LblFontSize";
 			this.LblFontSize.TabIndex = 4;
 			this.LblFontSize.Text = "Size";
@@ -225,7 +225,7 @@ namespace KeyEvent
 			// NumFontSize
 			// 
 			this.NumFontSize.DecimalPlaces = 1;
-			this.NumFontSize.Location = new System.Drawing.Point(244, 100);
+			this.NumFontSize.Location = new System.Drawing.Point(284, 100);
 			this.NumFontSize.Minimum = new decimal(new int[] {6, 0, 0, 0});
 			this.NumFontSize.Maximum = new decimal(new int[] {72, 0, 0, 0});
 			this.NumFontSize.Name = "NumFontSize";
@@ -236,7 +236,7 @@ namespace KeyEvent
 			// BtnOK
 			// 
 			this.BtnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.BtnOK.Location = new System.Drawing.Point(64, 248);
+			this.BtnOK.Location = new System.Drawing.Point(84, 248);
 			this.BtnOK.Name = "BtnOK";
 			this.BtnOK.Size = new System.Drawing.Size(110, 25);
 			this.BtnOK.TabIndex = 6;
@@ -246,7 +246,7 @@ namespace KeyEvent
 			// BtnCancel
 			// 
 			this.BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.BtnCancel.Location = new System.Drawing.Point(186, 248);
+			this.BtnCancel.Location = new System.Drawing.Point(206, 248);
 			this.BtnCancel.Name = "BtnCancel";
 			this.BtnCancel.Size = new System.Drawing.Size(110, 25);
 			this.BtnCancel.TabIndex = 7;
@@ -259,7 +259,7 @@ namespace KeyEvent
 			this.CancelButton = this.BtnCancel;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-			this.ClientSize = new System.Drawing.Size(360, 285);
+			this.ClientSize = new System.Drawing.Size(400, 285);
 			this.Controls.Add(this.ChkEnableLog);
 			this.Controls.Add(this.LblLogSeparator);
 			this.Controls.Add(this.EdtLogSeparator);
