@@ -93,6 +93,7 @@ namespace KeyEvent
 		public ClassTable(int iColumns, int iRows,string sCharset)
 		    {
 			InitTable(iColumns,iRows);
+            m_sCSVSeparator = TAB_CSVSEPARATOR;
 
             SetCharset(sCharset);
             m_sCharSetLoaded = "";
@@ -143,7 +144,6 @@ namespace KeyEvent
                 {
 	            m_sCharSet  = "";
                 }
-	        m_sCharSet  = sCharSet;
             }
 
         public string GetCharset()
@@ -1412,7 +1412,7 @@ namespace KeyEvent
 			int iRet = -1 ; // is not available
 
 
-			for (int iy=0 ; iy< m_iRowCount ; iy++)
+			for (int iy=0 ; iy< m_iRowCount && iRet == -1 ; iy++)
 			    {
 				for (int ix=0 ; ix<m_iColCount ; ix++)
 				    {
