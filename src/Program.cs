@@ -9,7 +9,6 @@ namespace KeyEvent
 		static void Main()
 		{
 			Application.EnableVisualStyles();
-			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new FrmKeyEvent());
 		}
 	}
