@@ -127,15 +127,6 @@ namespace KeyEvent.Tests
 			}
 		}
 
-		static void ChooseLanguage(FrmKeyEvent tForm, string sName, string sButton)
-		{
-			Ui.Dialog(() => Ui.Click(tForm, "MenLanguage"), tDialog =>
-			{
-				Ui.Get<ListBox>(tDialog, "LstLanguage").SelectedItem = sName;
-				Ui.Click(tDialog, sButton);
-			});
-		}
-
 		static string DialogText(FrmKeyEvent tForm, string sMenu, string sButton, string sField)
 		{
 			string sText = null;
@@ -153,7 +144,7 @@ namespace KeyEvent.Tests
 			Ui.NewUserFolder();
 			using (FrmKeyEvent tForm = Ui.Start())
 			{
-				ChooseLanguage(tForm, "Deutsch", "BtnOK");
+				Ui.ChooseLanguage(tForm, "Deutsch", "BtnOK");
 				Assert.Equal("Datei", Ui.Get<ToolStripMenuItem>(tForm, "MenFile").Text);
 				Assert.Equal("Steuertasten aktualisieren", Ui.Get<CheckBox>(tForm, "ChkUpdateCtrlKeys").Text);
 				Assert.Equal("Protokoll", DialogText(tForm, "MenLog", "BtnOK", null));
@@ -167,14 +158,14 @@ namespace KeyEvent.Tests
 					Ui.Click(tDialog, "BtnOK");
 				});
 
-				ChooseLanguage(tForm, "English", "BtnCancel");
+				Ui.ChooseLanguage(tForm, "English", "BtnCancel");
 				Assert.Equal("Datei", Ui.Get<ToolStripMenuItem>(tForm, "MenFile").Text);
 				tForm.Close();
 			}
 			using (FrmKeyEvent tForm = Ui.Start())
 			{
 				Assert.Equal("Datei", Ui.Get<ToolStripMenuItem>(tForm, "MenFile").Text);
-				ChooseLanguage(tForm, "English", "BtnOK");
+				Ui.ChooseLanguage(tForm, "English", "BtnOK");
 				Assert.Equal("File", Ui.Get<ToolStripMenuItem>(tForm, "MenFile").Text);
 				Assert.Equal("Help", DialogText(tForm, "MenUsage", "BtnOK", null));
 			}

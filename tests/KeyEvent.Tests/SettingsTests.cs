@@ -117,11 +117,7 @@ namespace KeyEvent.Tests
 			Ui.NewUserFolder();
 			using (FrmKeyEvent tForm = Ui.Start())
 			{
-				Ui.Dialog(() => Ui.Click(tForm, "MenLanguage"), tDialog =>
-				{
-					Ui.Get<ListBox>(tDialog, "LstLanguage").SelectedItem = "Deutsch";
-					Ui.Click(tDialog, "BtnOK");
-				});
+				Ui.ChooseLanguage(tForm, "Deutsch", "BtnOK");
 				tForm.m_tOptions.m_bNoIniLanguageName = true;
 				tForm.Close();
 			}

@@ -103,6 +103,18 @@ namespace KeyEvent.Tests
 			((Button)tDialog.AcceptButton).PerformClick();
 		}
 
+		/// <summary>
+		/// Picks sName in View > Language and leaves the dialog with sButton.
+		/// </summary>
+		public static void ChooseLanguage(FrmKeyEvent tForm, string sName, string sButton)
+		{
+			Dialog(() => Click(tForm, "MenLanguage"), tDialog =>
+			{
+				Get<ListBox>(tDialog, "LstLanguage").SelectedItem = sName;
+				Click(tDialog, sButton);
+			});
+		}
+
 		public static void Click(object tOwner, string sField)
 		{
 			object tItem = Get<object>(tOwner, sField);
