@@ -534,7 +534,7 @@ namespace KeyEvent
         /// <summary>
         /// CSV rows end with TAB_CSVLINEFEED ("\r"). Empty fields are not stored and read back as
         /// "". The table starts as one cell, gains a column whenever a field index reaches the
-        /// column count, and gains a row at each line end. The file is read in the table's charset
+        /// column count before the line ends, and gains a row at each line end. The file is read in the table's charset
         /// unless that is "".
         /// </summary>
         public bool LoadFromCSVFile(string sFileName)
@@ -594,7 +594,7 @@ namespace KeyEvent
                     {
                     // new column
                     iCol ++;
-                    if (iCol >= this.GetColumns())
+                    if (iCol >= this.GetColumns() && sHelp.IndexOf(ClassTable.TAB_CSVLINEFEED, iPosStart) != iPosStart)
                         {
                         this.RedefineTable(iCol+1, this.GetRows());
                         }
@@ -1491,7 +1491,7 @@ namespace KeyEvent
                     case TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING_LAST: 
 						{
                         sHelp = GetValue(iColumn,i1);
-                        if (sHelp.ToLower().IndexOf(sValue.ToLower()) == GetValue(iColumn,i1).Length - sValue.Length)
+                        if (sHelp.ToLower().EndsWith(sValue.ToLower()))
 						    {
                             iRet = i1 ;
                             break ;

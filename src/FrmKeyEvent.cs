@@ -123,7 +123,7 @@ namespace KeyEvent
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYUP)
+            if (msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYUP || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_SYSKEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_SYSKEYUP)
             {
                 this.CheckKey(msg,keyData);
                 // Enter, Escape, Space and Menu go on as Keys.None, so the base handling finds no
@@ -333,6 +333,7 @@ namespace KeyEvent
                 m_tOptions.m_sLanguageFile = dlg.m_sCurrentLanguageFile;
                 this.SetLanguage(m_tOptions.m_sLanguageFile);
             }
+            dlg.Dispose();
 
         }
 
@@ -349,6 +350,7 @@ namespace KeyEvent
                 dlg.StoreOptions();
                 this.Font = dlg.Font;
             }
+            dlg.Dispose();
 
         }
         private void MenLog_Click(Object Sender, EventArgs e)
@@ -357,6 +359,7 @@ namespace KeyEvent
 
             dlg = new FrmLog(this.Font,m_tLanguage,ref m_tOptions);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
         private void MenUsage_Click(Object Sender, EventArgs e)
         {
@@ -364,6 +367,7 @@ namespace KeyEvent
 
             dlg = new FrmHelp(this.Font,m_tLanguage,m_tOptions);
             dlg.ShowDialog();
+            dlg.Dispose();
 
         }
         private void MenLicense_Click(Object Sender, EventArgs e)
@@ -386,6 +390,7 @@ namespace KeyEvent
 
             dlg = new FrmInfo(this.Font,m_tLanguage);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
         private void InitHomeFolders()
         {
@@ -619,6 +624,8 @@ namespace KeyEvent
         {
             private const int WM_KEYDOWN = 0x0100;
             private const int WM_KEYUP = 0x0101;
+            private const int WM_SYSKEYDOWN = 0x0104;
+            private const int WM_SYSKEYUP = 0x0105;
 
             private Dictionary<Keys, bool> m_keyTable = new Dictionary<Keys, bool>();
 
@@ -659,12 +666,12 @@ namespace KeyEvent
             /// </summary>
             public bool PreFilterMessage(ref Message m)
             {
-                if (m.Msg == WM_KEYDOWN)
+                if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
                 {
                     KeyTable[(Keys)(int)m.WParam] = true;
                     m_keyPressed = true;
                 }
-                if (m.Msg == WM_KEYUP)
+                if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP)
                 {
                     KeyTable[(Keys)(int)m.WParam] = false;
                     m_keyPressed = false;

@@ -84,8 +84,10 @@ namespace KeyEvent
 					}
 				}
 			}
-			catch(System.Exception)
-			{}
+			catch(System.Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text);
+			}
 		}
 
 		private void MenSaveAs_Click(object sender, System.EventArgs e)
@@ -106,8 +108,10 @@ namespace KeyEvent
 					}
 				}
 			}
-			catch(System.Exception)
-			{}
+			catch(System.Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text);
+			}
 		}
 
 		/// <summary>

@@ -127,6 +127,8 @@ namespace KeyEvent.Tests
 			Assert.Equal(1, tTable.FindValueInColumn(0, "ABC", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING));
 			Assert.Equal(2, tTable.FindValueInColumn(0, "abc", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING_FIRST));
 			Assert.Equal(3, tTable.FindValueInColumn(0, "abc", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING_LAST));
+			Assert.Equal(-1, tTable.FindValueInColumn(0, "xabcd", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING_LAST));
+			Assert.Equal(0, Make(1, "abab").FindValueInColumn(0, "ab", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBSTRING_LAST));
 			Assert.Equal(1, tTable.FindValueInColumn(0, "abc", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBWORD));
 			Assert.Equal(0, tTable.FindValueInColumn(0, "alpha", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBWORD));
 			Assert.Equal(-1, tTable.FindNextValueInColumn(0, 2, "abc", ClassTable.TAB_SEARCHMODE.TAB_SEARCHMODE_SUBWORD));

@@ -47,6 +47,12 @@ namespace KeyEvent.Tests
 				Ui.Press(tForm, Keys.A);
 				Assert.False(Ui.Get<CheckBox>(tForm, "ChkShift").Checked);
 				Assert.Equal("", Ui.Get<TextBox>(tForm, "EdtVKValue").Text);
+
+				// Alt comes as system key messages.
+				Ui.Key(tForm, 0x0104, Keys.Menu);
+				Ui.Key(tForm, 0x0104, Keys.A);
+				Assert.True(Ui.Get<CheckBox>(tForm, "ChkAlt").Checked);
+				Assert.Equal("8041 (32833)", Ui.Get<TextBox>(tForm, "EdtTShortCutValue").Text);
 			}
 		}
 
@@ -84,6 +90,15 @@ namespace KeyEvent.Tests
 					Ui.Click(tLog, "BtnOK");
 				});
 				Assert.Equal("", tForm.m_tOptions.m_sLogContent);
+
+				// A charset that can't be had: saving tells the user.
+				tForm.m_tOptions.m_sCharset = "no-such-charset";
+				File.Delete(sFile);
+				Ui.Dialog(() => Ui.Click(tForm, "MenLog"), tLog =>
+				{
+					Assert.Equal(2, Ui.Dialog(() => Ui.Click(tLog, "MenSaveAs"), tFile => Ui.ChooseFile(tFile, sFile), tMessage => tMessage.Close()));
+					Ui.Click(tLog, "BtnOK");
+				});
 			}
 			File.Delete(sFile);
 		}

@@ -58,26 +58,28 @@ namespace KeyEvent.Tests
 		}
 
 		/// <summary>
-		/// Runs tOpen, which shows a modal dialog, and tAct on that dialog once it is visible.
-		/// tAct must close it; a failure inside closes it and is thrown here.
+		/// Runs tOpen, which shows a modal dialog, and each action in turn on the next dialog that
+		/// becomes visible. Each action must close its dialog; a failure inside closes it and is
+		/// thrown here. Returns how many actions ran.
 		/// </summary>
-		public static void Dialog(Action tOpen, Action<Form> tAct)
+		public static int Dialog(Action tOpen, params Action<Form>[] taAct)
 		{
-			Form[] taBefore = Application.OpenForms.Cast<Form>().ToArray();
+			System.Collections.Generic.List<Form> tSeen = Application.OpenForms.Cast<Form>().ToList();
+			int iDone = 0;
 			Exception tError = null;
 			Timer tTimer = new Timer();
 			tTimer.Interval = 50;
 			tTimer.Tick += delegate
 			{
-				Form tDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !taBefore.Contains(f));
-				if (tDialog == null)
+				Form tDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !tSeen.Contains(f));
+				if (tDialog == null || iDone == taAct.Length)
 				{
 					return;
 				}
-				tTimer.Stop();
+				tSeen.Add(tDialog);
 				try
 				{
-					tAct(tDialog);
+					taAct[iDone++](tDialog);
 				}
 				catch (Exception ex)
 				{
@@ -92,6 +94,7 @@ namespace KeyEvent.Tests
 			{
 				throw tError;
 			}
+			return iDone;
 		}
 
 		/// <summary>
