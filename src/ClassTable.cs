@@ -534,8 +534,8 @@ namespace KeyEvent
         /// <summary>
         /// CSV rows end with TAB_CSVLINEFEED ("\r"). Empty fields are not stored and read back as
         /// "". The table starts as one cell, gains a column whenever a field index reaches the
-        /// column count before the line ends, and gains a row at each line end. The file is read in the table's charset
-        /// unless that is "".
+        /// column count before the line ends, and gains a row at each line end. The file is read
+        /// in the table's charset unless that is "".
         /// </summary>
         public bool LoadFromCSVFile(string sFileName)
             {

@@ -11,7 +11,6 @@ namespace KeyEvent
 			WM_KEYDOWN = 0x0100,
 			WM_KEYUP = 0x0101,
 			WM_SYSKEYDOWN = 0x0104,
-			WM_SYSKEYUP = 0x0105,
 		}
 
 		public enum WinUserKeys

@@ -123,7 +123,7 @@ namespace KeyEvent
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYUP || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_SYSKEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_SYSKEYUP)
+            if (msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYDOWN || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_KEYUP || msg.Msg == (int)ClassVKCodes.WinWindowsMessages.WM_SYSKEYDOWN)
             {
                 this.CheckKey(msg,keyData);
                 // Enter, Escape, Space and Menu go on as Keys.None, so the base handling finds no
