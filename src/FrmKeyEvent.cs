@@ -84,9 +84,6 @@ namespace KeyEvent
             // The menu keeps the system menu font whatever form font was chosen above.
             this.MenuMain.Font = System.Drawing.SystemFonts.MenuFont;
 
-            System.Drawing.Font fnt2 = new Font(this.Font.Name,(this.Font.Size+5), this.Font.Style);
-
-
         }
 
         private void FrmKeyEvent_FormClosing(object Sender, FormClosingEventArgs e)
@@ -650,7 +647,7 @@ namespace KeyEvent
             /// </summary>
             public bool IsKeyPressed(Keys k)
             {
-                bool keyPressed = false; ;
+                bool keyPressed = false;
                 if (KeyTable.TryGetValue(k, out keyPressed))
                 {
                     return keyPressed;
