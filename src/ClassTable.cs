@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Text; // add "Encoding"
+using System.Text;
 
 namespace KeyEvent
 {
@@ -137,7 +137,7 @@ namespace KeyEvent
             try 
                 {
                 // Check Charset ok
-	            Encoding cp = Encoding.GetEncoding(sCharSet);
+	            Encoding.GetEncoding(sCharSet);
 	            m_sCharSet  = sCharSet;
                 }
             catch (Exception)
@@ -251,7 +251,7 @@ namespace KeyEvent
 			sHelp.Append(TAB_XMLTABLEBEGIN  + TAB_LINEFEED);
 			sHelp.Append(TAB_XMLROWSBEGIN   + GetRows()      .ToString() + TAB_XMLROWSEND    + TAB_LINEFEED);
 			sHelp.Append(TAB_XMLCOLUMNSBEGIN+ GetColumns()    .ToString() + TAB_XMLCOLUMNSEND + TAB_LINEFEED);
-			sHelp.Append(TAB_XMLCHARSETBEGIN+ GetCharset()    .ToString() + TAB_XMLCHARSETEND + TAB_LINEFEED);
+			sHelp.Append(TAB_XMLCHARSETBEGIN+ GetCharset() + TAB_XMLCHARSETEND + TAB_LINEFEED);
 
 			for (int iCount1 = 0 ; iCount1 < GetRows() ; iCount1++) 
 			    {
@@ -274,7 +274,7 @@ namespace KeyEvent
 		public string SaveToString2()
 		    {
 			return SaveToStringCustom(TAB_LINEFEED, TAB_XMLHEAD,
-                TAB_XMLTABLEBEGIN2.ToString(),
+                TAB_XMLTABLEBEGIN2,
                 TAB_XMLROWSBEGIN2 ,
                 TAB_XMLROWSEND2 ,
                 TAB_XMLCOLUMNSBEGIN2 ,
@@ -311,7 +311,7 @@ namespace KeyEvent
 
 			sHelp.Append(sXMLRowsBegin + GetRows().ToString() + sXMLRowsEnd + sLineFeed );
 			sHelp.Append(sXMLColumnsBegin + GetColumns().ToString() + sXMLColumnsEnd + sLineFeed );
-			sHelp.Append(sXMLCharsetBegin + GetCharset().ToString() + sXMLCharsetEnd + sLineFeed );
+			sHelp.Append(sXMLCharsetBegin + GetCharset() + sXMLCharsetEnd + sLineFeed );
 
 			for (int iCount1 = 0 ; iCount1 < GetRows() ; iCount1++) 
 			    {
@@ -900,7 +900,7 @@ namespace KeyEvent
 				System.Array.Copy(baStreamInput,TAB_CHARSET_POSITION,baHelp,0,baHelp.Length - TAB_CHARSET_POSITION );
 				// Unused header bytes are zero, so trailing NUL characters are removed. An empty
 				// name leaves the previously loaded charset unchanged.
-				strHelp = cp.GetString(baHelp).TrimEnd(((char)0));
+				strHelp = cp.GetString(baHelp).TrimEnd((char)0);
 				if (strHelp != "")
 				    {
 					m_sCharSetLoaded = strHelp;
@@ -1229,8 +1229,8 @@ namespace KeyEvent
 			for ( int j = 0; j < baData.Length; j++ ) {
 				v = baData[j] & 0xFF;
 				// High nibble first, then low nibble.
-				hexChars[j * 2] = ClassTable.TAB_HEXARRAY[(int)((int)((uint)v >> 4))];
-				hexChars[j * 2 + 1] = ClassTable.TAB_HEXARRAY[(int)(v & 0x0F)];
+				hexChars[j * 2] = ClassTable.TAB_HEXARRAY[v >> 4];
+				hexChars[j * 2 + 1] = ClassTable.TAB_HEXARRAY[v & 0x0F];
 			}
 			sHelp = sHelp + new String(hexChars);
 			SetValue(iColumn,iRow,sHelp);
