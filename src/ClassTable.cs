@@ -400,49 +400,49 @@ namespace KeyEvent
 			// --------------------------------------------
 
 			// write 1. part
-			MemoryStream strmTest = new MemoryStream();			
-			byte[] strHeader;
-			byte[] bytetmp;
-			byte[] LineFeed = new byte[1];
-			byte[] Sizebytes = new byte[4];
+			MemoryStream strmOutput = new MemoryStream();			
+			byte[] baHeader;
+			byte[] baBytes;
+			byte[] baZeroByte = new byte[1];
+			byte[] baSize = new byte[4];
 			String strHelp;
-			int iCount, iCountRow, iCountCol, iFileSize;
+			int iCount, iCountRow, iCountCol, iCellSize;
 
 			strHelp = ClassTable.TAB_VERSION;
-			bytetmp = cp.GetBytes(strHelp);
-			strHeader = new byte[TAB_HEADER_SIZE];
-			System.Array.Copy(bytetmp,0, strHeader,0,bytetmp.Length );
+			baBytes = cp.GetBytes(strHelp);
+			baHeader = new byte[TAB_HEADER_SIZE];
+			System.Array.Copy(baBytes,0, baHeader,0,baBytes.Length );
 
 			strHelp = m_sCharSet ;
-			bytetmp = cp.GetBytes(strHelp);
-			System.Array.Copy(bytetmp,0, strHeader,TAB_CHARSET_POSITION,bytetmp.Length );
+			baBytes = cp.GetBytes(strHelp);
+			System.Array.Copy(baBytes,0, baHeader,TAB_CHARSET_POSITION,baBytes.Length );
 
 			try 
 			{
-				strmTest.Write(strHeader,0,strHeader.Length);
+				strmOutput.Write(baHeader,0,baHeader.Length);
 
 				// write 2. part = header
 				iCount = GetColumns();
 				// Little-endian, lowest byte first: 300 columns are written as 2C 01 00 00.
-				Sizebytes[0] = (byte)(iCount & 0xFF);
+				baSize[0] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[1] = (byte)(iCount & 0xFF);
+				baSize[1] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[2] = (byte)(iCount & 0xFF);
+				baSize[2] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[3] = (byte)(iCount & 0xFF);
+				baSize[3] = (byte)(iCount & 0xFF);
 
-				strmTest.Write(Sizebytes,0,Sizebytes.Length);
+				strmOutput.Write(baSize,0,baSize.Length);
 				iCount = GetRows();
-				Sizebytes[0] = (byte)(iCount & 0xFF);
+				baSize[0] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[1] = (byte)(iCount & 0xFF);
+				baSize[1] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[2] = (byte)(iCount & 0xFF);
+				baSize[2] = (byte)(iCount & 0xFF);
 				iCount >>= 8;
-				Sizebytes[3] = (byte)(iCount & 0xFF);
+				baSize[3] = (byte)(iCount & 0xFF);
 
-				strmTest.Write(Sizebytes,0,Sizebytes.Length);
+				strmOutput.Write(baSize,0,baSize.Length);
 
 				// write table
 				for  (iCountRow = 0 ; iCountRow < GetRows() ; iCountRow++)
@@ -454,32 +454,32 @@ namespace KeyEvent
 						// charsets.
 						if (GetValueLength(iCountCol,iCountRow)>0)
 						    {   
-							Sizebytes = new byte[4];
-							bytetmp = cp.GetBytes(GetValue(iCountCol,iCountRow)) ;
+							baSize = new byte[4];
+							baBytes = cp.GetBytes(GetValue(iCountCol,iCountRow)) ;
 						  
 							// write data length
-							iFileSize = bytetmp.Length;
-							Sizebytes[0] = (byte)(iFileSize & 0xFF);
-							iFileSize >>= 8;
-							Sizebytes[1] = (byte)(iFileSize & 0xFF);
-							iFileSize >>= 8;
-							Sizebytes[2] = (byte)(iFileSize & 0xFF);
-							iFileSize >>= 8;
-							Sizebytes[3] = (byte)(iFileSize & 0xFF);
+							iCellSize = baBytes.Length;
+							baSize[0] = (byte)(iCellSize & 0xFF);
+							iCellSize >>= 8;
+							baSize[1] = (byte)(iCellSize & 0xFF);
+							iCellSize >>= 8;
+							baSize[2] = (byte)(iCellSize & 0xFF);
+							iCellSize >>= 8;
+							baSize[3] = (byte)(iCellSize & 0xFF);
 
 							// and string
-							strmTest.Write(Sizebytes,0,Sizebytes.Length);
-							strmTest.Write(bytetmp,0,bytetmp.Length);
+							strmOutput.Write(baSize,0,baSize.Length);
+							strmOutput.Write(baBytes,0,baBytes.Length);
 
-							// LineFeed is a single zero byte. LoadFromStream skips it by advancing
-							// SizeCopy + 1, and only for non-empty cells, so both sides must
-							// change together.
-							strmTest.Write(LineFeed,0,1);
+							// A single zero byte ends each non-empty cell. LoadFromStream skips it by
+							// advancing iSizeCopy + 1, and only for non-empty cells, so both sides
+							// must change together.
+							strmOutput.Write(baZeroByte,0,1);
 						    }
 						else
 						    {
-							Sizebytes = new byte[4];
-						    strmTest.Write(Sizebytes,0,Sizebytes.Length);
+							baSize = new byte[4];
+						    strmOutput.Write(baSize,0,baSize.Length);
 						    }
 						}
 					}
@@ -492,7 +492,7 @@ namespace KeyEvent
             // success
 			m_bModified = false;
 
-			return strmTest.ToArray();
+			return strmOutput.ToArray();
 		    }
 
 		public bool LoadFromFile(string sFileName, bool bUseDefaultCharset)
@@ -565,20 +565,20 @@ namespace KeyEvent
                 {
                 if (iPosEnd-iPosStart > 0)
                     {
-                    string ssss;
-	                ssss = sHelp.Substring(iPosStart,iPosEnd - iPosStart);
+                    string sField;
+	                sField = sHelp.Substring(iPosStart,iPosEnd - iPosStart);
                     if (iCol==0)
                         {
                         // SaveToCSVString ends lines with "\r\n" while rows are split at "\r".
                         // Trimming the first field removes the "\n" left at the start of each
                         // following line.
-                        ssss = ssss.TrimStart();
+                        sField = sField.TrimStart();
                         }
                     if (bLineFeed)
                         {
-                        ssss = ssss.TrimEnd();
+                        sField = sField.TrimEnd();
                         }
-                    this.SetValue(iCol, iRow, ssss);
+                    this.SetValue(iCol, iRow, sField);
                     }
 
                 // new column
@@ -631,10 +631,10 @@ namespace KeyEvent
                         {
                         break;
                         }
-                    string ssss;
-	                ssss = sHelp.Substring(iPosStart,iLengthFile - iPosStart);
-                    ssss = ssss.TrimEnd();
-                    this.SetValue(iCol, iRow, ssss);
+                    string sField;
+	                sField = sHelp.Substring(iPosStart,iLengthFile - iPosStart);
+                    sField = sField.TrimEnd();
+                    this.SetValue(iCol, iRow, sField);
                     break;
                     }
                 }
@@ -873,7 +873,7 @@ namespace KeyEvent
 			byte[] baHelp = new byte[TAB_HEADER_SIZE]; 
 
 			string strHelp;
-			int iCount, iCountRow, iCountCol;
+			int iColumns, iRows, iPos;
 
 
 			if (baStreamInput == null )
@@ -906,74 +906,74 @@ namespace KeyEvent
 					m_sCharSetLoaded = strHelp;
 				    }
 
-				iCountCol = ClassTable.TAB_HEADER_SIZE;
+				iPos = ClassTable.TAB_HEADER_SIZE;
                 
-				if (iCountCol + 4 > baStreamInput.Length)
+				if (iPos + 4 > baStreamInput.Length)
 				    {
 					return false;
 				    }
 				// Inverse of the writer: bytes 2C 01 00 00 give 0x12C = 300. The top byte needs no
 				// mask because a byte cast to int is already 0..255.
-				iCount = (((int)baStreamInput[iCountCol+3]) << 24 ) |
-					(((int)baStreamInput[iCountCol+2] & 0xff) << 16) |
-					(((int)baStreamInput[iCountCol+1] & 0xff) <<  8) |
-					(((int)baStreamInput[iCountCol+0] & 0xff)      );
-				iCountCol += 4;
+				iColumns = (((int)baStreamInput[iPos+3]) << 24 ) |
+					(((int)baStreamInput[iPos+2] & 0xff) << 16) |
+					(((int)baStreamInput[iPos+1] & 0xff) <<  8) |
+					(((int)baStreamInput[iPos+0] & 0xff)      );
+				iPos += 4;
 
-				if (iCountCol + 4 > baStreamInput.Length)
+				if (iPos + 4 > baStreamInput.Length)
 				    {
 					return false;
 				    }
-				iCountRow = (((int)baStreamInput[iCountCol+3]) << 24 ) |
-					(((int)baStreamInput[iCountCol+2] & 0xff) << 16) |
-					(((int)baStreamInput[iCountCol+1] & 0xff) << 8 ) |
-					(((int)baStreamInput[iCountCol+0] & 0xff)      );
+				iRows = (((int)baStreamInput[iPos+3]) << 24 ) |
+					(((int)baStreamInput[iPos+2] & 0xff) << 16) |
+					(((int)baStreamInput[iPos+1] & 0xff) << 8 ) |
+					(((int)baStreamInput[iPos+0] & 0xff)      );
 
-				this.RedefineTable(iCount,iCountRow);
+				this.RedefineTable(iColumns,iRows);
 
-				iCountCol += 4; // data startes here
+				iPos += 4; // data startes here
 				
-				int SizeCopy;  // size of actual copied array data
+				int iSizeCopy;  // size of actual copied array data
 
-				for (int y=0; y < iCountRow; y++)
+				for (int y=0; y < iRows; y++)
 				    {
-					for (int x=0; x < iCount ; x++)
+					for (int x=0; x < iColumns ; x++)
 					    {
 						// read binary size
-						if (iCountCol + 4 > baStreamInput.Length)
+						if (iPos + 4 > baStreamInput.Length)
                             {
 							return false;
                             }
-						SizeCopy = (((int)baStreamInput[iCountCol+3]) << 24 ) |
-							(((int)baStreamInput[iCountCol+2] & 0xff) << 16) |
-							(((int)baStreamInput[iCountCol+1] & 0xff) << 8 ) |
-							(((int)baStreamInput[iCountCol+0] & 0xff)      );
+						iSizeCopy = (((int)baStreamInput[iPos+3]) << 24 ) |
+							(((int)baStreamInput[iPos+2] & 0xff) << 16) |
+							(((int)baStreamInput[iPos+1] & 0xff) << 8 ) |
+							(((int)baStreamInput[iPos+0] & 0xff)      );
 						
 						// test for size data
-						if (SizeCopy < 0 || SizeCopy + iCountCol + 4 > baStreamInput.Length )
+						if (iSizeCopy < 0 || iSizeCopy + iPos + 4 > baStreamInput.Length )
                             {
-							SizeCopy = 0;
+							iSizeCopy = 0;
                             }
-						baHelp = new byte[SizeCopy];
+						baHelp = new byte[iSizeCopy];
 
-						iCountCol+=4;
-						if (iCountCol > baStreamInput.Length )
+						iPos+=4;
+						if (iPos > baStreamInput.Length )
                             {
 							return false;
                             }
 
 						// all remaining bytes must be read
-						System.Array.Copy(baStreamInput,iCountCol,baHelp,0,SizeCopy);
+						System.Array.Copy(baStreamInput,iPos,baHelp,0,iSizeCopy);
 
 						// set to inatial
 						strHelp = cp.GetString(baHelp);
 						this.SetValue(x,y,strHelp);
 
 						// set new position
-						if (SizeCopy > 0)
+						if (iSizeCopy > 0)
 						    {
 							// Empty cells have no trailing zero byte, matching the writer.
-							iCountCol += SizeCopy + 1;
+							iPos += iSizeCopy + 1;
 						    }
 
 					    }
@@ -1059,11 +1059,11 @@ namespace KeyEvent
 				return false;
 		    	}
 
-			int iyy;
+			int iNewRow;
 			// All rows except iRow are copied into an array one row shorter, keeping their order.
-			string[,] returnArray = new string[m_iRowCount-1,m_iColCount];
+			string[,] saNewData = new string[m_iRowCount-1,m_iColCount];
 
-			iyy = 0;
+			iNewRow = 0;
     
 			for (int iy=0;iy < m_iRowCount;iy++)
 		        {
@@ -1072,12 +1072,12 @@ namespace KeyEvent
 				    // copy surrounding region
 				    for (int ix=0;ix < m_iColCount;ix++)
 				        {
-					    returnArray[iyy,ix] = m_Data[iy,ix];
+					    saNewData[iNewRow,ix] = m_Data[iy,ix];
 				        }
-				    iyy ++;
+				    iNewRow ++;
 			        }
 		        }
-            m_Data = returnArray;
+            m_Data = saNewData;
 			m_iRowCount --;
             return true;
 		    }
@@ -1094,10 +1094,10 @@ namespace KeyEvent
 				return false;
 		    	}
 
-			int iyy;
-			string[, ] returnArray =  new string[m_iRowCount+1,m_iColCount];
+			int iOldRow;
+			string[, ] saNewData =  new string[m_iRowCount+1,m_iColCount];
 
-			iyy = 0;
+			iOldRow = 0;
     
 			for (int iy = 0 ; iy < m_iRowCount+1 ; iy++)
 				{
@@ -1106,13 +1106,13 @@ namespace KeyEvent
 					// copy surrounding region
 					for (int ix = 0 ; ix < m_iColCount ; ix ++)
 					    {
-						returnArray[iy,ix] = m_Data[iyy,ix];
+						saNewData[iy,ix] = m_Data[iOldRow,ix];
 					    }
-					iyy++;
+					iOldRow++;
 				    }
 				}
 
-			m_Data = returnArray;
+			m_Data = saNewData;
 
 			m_iRowCount++;
 			return true;
@@ -1130,7 +1130,7 @@ namespace KeyEvent
 			int iLocalCol ;
 			int iLocalRow ;
 			int i, j;
-			string[,] returnArray;
+			string[,] saNewData;
 
 			if (!m_bInitiated||iColumns<0||iRows<0)
 			    {
@@ -1138,7 +1138,7 @@ namespace KeyEvent
 				return;
 			    }
 
-			returnArray = new string[iRows,iColumns];
+			saNewData = new string[iRows,iColumns];
 
 			iLocalCol = m_iColCount;
 
@@ -1152,10 +1152,10 @@ namespace KeyEvent
 			    {
 				for (j = 0;j < iLocalCol ;j++)
 				    {
-					returnArray[i,j] = m_Data[i,j];
+					saNewData[i,j] = m_Data[i,j];
 				    }
 			    }
-			m_Data = returnArray;
+			m_Data = saNewData;
 			m_iRowCount = iRows ;
 			m_iColCount = iColumns ;
 
@@ -1446,7 +1446,7 @@ namespace KeyEvent
 		    {
 			int iRet=-1;
 			string sHelp;
-			int iReadLength;
+			int iFoundPos;
 
 			// search in one column
 			
@@ -1505,15 +1505,15 @@ namespace KeyEvent
                         // Only the first occurrence is examined. It counts as a word when bounded
                         // on both sides by the text edge or by ' ', ',' or ';'. For example, "abc"
                         // in "qw, abc, werwer" is at index 4, after ' ' and before ','.
-                        iReadLength = sHelp.ToLower().IndexOf(sValue.ToLower());
-                        if (iReadLength==-1) 
+                        iFoundPos = sHelp.ToLower().IndexOf(sValue.ToLower());
+                        if (iFoundPos==-1) 
 						    {
 						    break;
 						    }
-						else if (iReadLength==0)
+						else if (iFoundPos==0)
 						    {
 						    // case "abc abcd"
-						    if  ((iReadLength+sValue.Length == sHelp.Length) || 
+						    if  ((iFoundPos+sValue.Length == sHelp.Length) || 
 							    (sHelp[sValue.Length] == ' ' ) ||  
 							    (sHelp[sValue.Length] == ',' ) ||
 							    (sHelp[sValue.Length] == ';'   ))
@@ -1528,14 +1528,14 @@ namespace KeyEvent
 						    // case "qw, abc, werwer"
 						    if  
 							    (
-							    ((iReadLength+sValue.Length == sHelp.Length) || 
-							    (sHelp[iReadLength+sValue.Length] == ' '  ) ||  
-							    (sHelp[iReadLength+sValue.Length] == ','  ) ||
-							    (sHelp[iReadLength+sValue.Length] == ';')   )&&
+							    ((iFoundPos+sValue.Length == sHelp.Length) || 
+							    (sHelp[iFoundPos+sValue.Length] == ' '  ) ||  
+							    (sHelp[iFoundPos+sValue.Length] == ','  ) ||
+							    (sHelp[iFoundPos+sValue.Length] == ';')   )&&
 							    (
-							    (sHelp[iReadLength-1] == ' ') ||  
-							    (sHelp[iReadLength-1] == ',') ||
-							    (sHelp[iReadLength-1] == ';')   )
+							    (sHelp[iFoundPos-1] == ' ') ||  
+							    (sHelp[iFoundPos-1] == ',') ||
+							    (sHelp[iFoundPos-1] == ';')   )
 							    
                                 )
 							    {
