@@ -48,7 +48,7 @@ namespace KeyEvent
 
 		private Label LblArabic;
 
-		private LinkLabel LLbHungarian;
+		private LinkLabel LlbHungarian;
 
 		private Label LblHungarian;
 
@@ -134,7 +134,7 @@ namespace KeyEvent
 			PnlBackground = new Panel();
 			LlbArabic = new LinkLabel();
 			LblArabic = new Label();
-			LLbHungarian = new LinkLabel();
+			LlbHungarian = new LinkLabel();
 			LblHungarian = new Label();
 			LlbTurkish = new LinkLabel();
 			LblTurkish = new Label();
@@ -162,7 +162,7 @@ namespace KeyEvent
 			PnlBackground.BackColor = Color.White;
 			PnlBackground.Controls.Add(LlbArabic);
 			PnlBackground.Controls.Add(LblArabic);
-			PnlBackground.Controls.Add(LLbHungarian);
+			PnlBackground.Controls.Add(LlbHungarian);
 			PnlBackground.Controls.Add(LblHungarian);
 			PnlBackground.Controls.Add(LlbTurkish);
 			PnlBackground.Controls.Add(LblTurkish);
@@ -199,16 +199,16 @@ namespace KeyEvent
 			LblArabic.Size = new System.Drawing.Size(59, 15);
 			LblArabic.TabIndex = 9;
 			LblArabic.Text = "Arabic by:";
-			LLbHungarian.AutoSize = true;
-			LLbHungarian.ContextMenuStrip = PopInfo;
-			LLbHungarian.Font = new Font("Microsoft Sans Serif", 9f);
-			LLbHungarian.Location = new System.Drawing.Point(292, 259);
-			LLbHungarian.Name = "LLbHungarian";
-			LLbHungarian.Size = new System.Drawing.Size(181, 15);
-			LLbHungarian.TabIndex = 16;
-			LLbHungarian.TabStop = true;
-			LLbHungarian.Text = "Translator HU (translator.hu@mail.example)";
-			LLbHungarian.DoubleClick += LLbHungarian_DoubleClick;
+			LlbHungarian.AutoSize = true;
+			LlbHungarian.ContextMenuStrip = PopInfo;
+			LlbHungarian.Font = new Font("Microsoft Sans Serif", 9f);
+			LlbHungarian.Location = new System.Drawing.Point(292, 259);
+			LlbHungarian.Name = "LlbHungarian";
+			LlbHungarian.Size = new System.Drawing.Size(181, 15);
+			LlbHungarian.TabIndex = 16;
+			LlbHungarian.TabStop = true;
+			LlbHungarian.Text = "Translator HU (translator.hu@mail.example)";
+			LlbHungarian.DoubleClick += LLbHungarian_DoubleClick;
 			LblHungarian.AutoSize = true;
 			LblHungarian.Font = new Font("Microsoft Sans Serif", 9f);
 			LblHungarian.Location = new System.Drawing.Point(198, 259);
