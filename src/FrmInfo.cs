@@ -337,7 +337,7 @@ namespace KeyEvent
 			BtnOK.TabIndex = 1;
 			BtnOK.Text = "OK";
 			BtnOK.UseVisualStyleBackColor = true;
-			PopInfo.Items.AddRange(new ToolStripItem[1]
+			PopInfo.Items.AddRange(new ToolStripItem[]
 			{
 				PopCopy
 			});
@@ -347,17 +347,17 @@ namespace KeyEvent
 			PopCopy.Size = new System.Drawing.Size(152, 22);
 			PopCopy.Text = "Copy";
 			PopCopy.Click += PopCopy_Click;
-			base.AcceptButton = BtnOK;
+			AcceptButton = BtnOK;
 			AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
 			AutoScaleMode = AutoScaleMode.Dpi;
 			ClientSize = new System.Drawing.Size(614, 329);
-			base.Controls.Add(BtnOK);
-			base.Controls.Add(PnlBackground);
+			Controls.Add(BtnOK);
+			Controls.Add(PnlBackground);
 			Font = new Font("Microsoft Sans Serif", 9f);
 			FormBorderStyle = FormBorderStyle.FixedSingle;
 			MaximizeBox = false;
 			MinimizeBox = false;
-			base.Name = "FrmInfo";
+			Name = "FrmInfo";
 			ShowIcon = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
