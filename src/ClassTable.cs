@@ -913,21 +913,21 @@ namespace KeyEvent
 					return false;
 				    }
 				// Inverse of the writer: bytes 2C 01 00 00 give 0x12C = 300. The top byte needs no
-				// mask because a byte cast to int is already 0..255.
-				iColumns = (((int)baStreamInput[iPos+3]) << 24 ) |
-					(((int)baStreamInput[iPos+2] & 0xff) << 16) |
-					(((int)baStreamInput[iPos+1] & 0xff) <<  8) |
-					(((int)baStreamInput[iPos+0] & 0xff)      );
+				// mask because a byte widened to int is already 0..255.
+				iColumns = (baStreamInput[iPos+3] << 24) |
+					((baStreamInput[iPos+2] & 0xff) << 16) |
+					((baStreamInput[iPos+1] & 0xff) <<  8) |
+					((baStreamInput[iPos+0] & 0xff)      );
 				iPos += 4;
 
 				if (iPos + 4 > baStreamInput.Length)
 				    {
 					return false;
 				    }
-				iRows = (((int)baStreamInput[iPos+3]) << 24 ) |
-					(((int)baStreamInput[iPos+2] & 0xff) << 16) |
-					(((int)baStreamInput[iPos+1] & 0xff) << 8 ) |
-					(((int)baStreamInput[iPos+0] & 0xff)      );
+				iRows = (baStreamInput[iPos+3] << 24) |
+					((baStreamInput[iPos+2] & 0xff) << 16) |
+					((baStreamInput[iPos+1] & 0xff) << 8 ) |
+					((baStreamInput[iPos+0] & 0xff)      );
 
 				this.RedefineTable(iColumns,iRows);
 
@@ -944,10 +944,10 @@ namespace KeyEvent
                             {
 							return false;
                             }
-						iSizeCopy = (((int)baStreamInput[iPos+3]) << 24 ) |
-							(((int)baStreamInput[iPos+2] & 0xff) << 16) |
-							(((int)baStreamInput[iPos+1] & 0xff) << 8 ) |
-							(((int)baStreamInput[iPos+0] & 0xff)      );
+						iSizeCopy = (baStreamInput[iPos+3] << 24) |
+							((baStreamInput[iPos+2] & 0xff) << 16) |
+							((baStreamInput[iPos+1] & 0xff) << 8 ) |
+							((baStreamInput[iPos+0] & 0xff)      );
 						
 						// test for size data
 						if (iSizeCopy < 0 || iSizeCopy + iPos + 4 > baStreamInput.Length )
