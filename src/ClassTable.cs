@@ -542,7 +542,7 @@ namespace KeyEvent
             bool bLineFeed = false;
             int iLengthCSVSep = m_sCSVSeparator.Length;
             int iPosStart, iPosEnd, iPosLF = -1;
-            int iRow=0, iCol=0, iColMax = 0;
+            int iRow=0, iCol=0;
             int iLengthFile;
 
             string sHelp;
